@@ -20,7 +20,12 @@ namespace XmlProviders.Data
                 RoleCollection roles = null;
                 Microsoft.Xml.Serialization.GeneratedAssembly.RoleCollectionSerializer serializer = new Microsoft.Xml.Serialization.GeneratedAssembly.RoleCollectionSerializer();
                 System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
-                settings.Schemas.Add(null, System.Xml.XmlReader.Create(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(typeof(RoleCollection), "Role.xsd")));
+                settings.ValidationType = System.Xml.ValidationType.Schema;
+                using (System.IO.Stream schemaStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(typeof(RoleCollection), "Role.xsd"))
+                using (System.Xml.XmlReader schemaReader = System.Xml.XmlReader.Create(schemaStream))
+                {
+                    settings.Schemas.Add(null, schemaReader);
+                }
 
                 using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(fileName, settings))
                 {
